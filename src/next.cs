@@ -25,7 +25,7 @@ public class next : MonoBehaviour {
 
 	void PageChangeForPC()
 	{
-		if(PS.EfectoPag==PS.Efecto.none)
+		if(PS.EfectoPag==PS.ChangeOfPageEffect.None)
 		{
 			if(CheckClick() && PS.AllowClick)
 			{
@@ -38,7 +38,7 @@ public class next : MonoBehaviour {
 
 	void PageChangeForTouch()
 	{
-		if(PS.EfectoPag == PS.Efecto.none)
+		if(PS.EfectoPag == PS.ChangeOfPageEffect.None)
 		{
 			if(CheckClick() && PS.AllowClick && PS.FingerId==-1)
 			{
