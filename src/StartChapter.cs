@@ -521,6 +521,8 @@ public class StartChapter : MonoBehaviour {
 								StartHideMini=true;
 							}
 						}
+						else
+							StartShowMini=true;
 						timetapping1=0;
 						timetapping2=0;
 						timebetweentappings=0;
@@ -633,6 +635,8 @@ public class StartChapter : MonoBehaviour {
 							StartHideMini=true;
 						}
 					}
+					else
+						StartShowMini=true;
 				}
 				else
 				{
