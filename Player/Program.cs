@@ -117,7 +117,7 @@ static class Program
 	// A line for each object with a GUITexture, then one for each GUI call of the last frame.
 	static void Show()
 	{
-		foreach (GUITexture texture in GameObject.All.Select(g => g.guiTexture))
+		foreach (GUITexture texture in GameObject.All.Select(g => g.guiTexture).Where(t => t != null))
 		{
 			Console.WriteLine(string.Format(CultureInfo.InvariantCulture, "{0} {1} {2} {3:0.##}", texture.name,
 				texture.texture == null ? "-" : texture.texture.name, texture.pixelInset, texture.color.a));

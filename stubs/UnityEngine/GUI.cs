@@ -3,7 +3,6 @@
 // character and a fixed line height.
 using System.Collections.Generic;
 using System.Globalization;
-using System.Linq;
 
 namespace UnityEngine
 {

@@ -1,7 +1,6 @@
 // Stands in for Unity's engine: Input, fed each frame by the host through SetMouse, SetTouches and
 // SetKeys. A button's down and up are the frames where its held state changes; as on a phone, the
 // first touch also drives mouse button 0.
-using System;
 using System.Linq;
 
 namespace UnityEngine
