@@ -72,18 +72,13 @@ namespace UnityEngine
 				behaviour.started = true;
 				Send(behaviour, "Start");
 			}
-			foreach (MonoBehaviour behaviour in behaviours)
-			{
-				Send(behaviour, "FixedUpdate");
-			}
-			foreach (MonoBehaviour behaviour in behaviours)
-			{
-				Send(behaviour, "Update");
-			}
 			GUI.Calls.Clear();
-			foreach (MonoBehaviour behaviour in behaviours)
+			foreach (string message in new[] { "FixedUpdate", "Update", "OnGUI" })
 			{
-				Send(behaviour, "OnGUI");
+				foreach (MonoBehaviour behaviour in behaviours)
+				{
+					Send(behaviour, message);
+				}
 			}
 			Input.EndFrame();
 			if (levelToLoad != null)
