@@ -76,9 +76,7 @@ namespace UnityEngine
 		{
 			Record("button", position, content.text);
 			Vector3 mouse = Input.mousePosition;
-			float fromTop = Screen.height - mouse.y;
-			return Input.GetMouseButtonUp(0) && mouse.x >= position.x && mouse.x < position.x + position.width
-				&& fromTop >= position.y && fromTop < position.y + position.height;
+			return Input.GetMouseButtonUp(0) && position.Contains(new Vector2(mouse.x, Screen.height - mouse.y));
 		}
 
 		static void Record(string kind, Rect position, string what)

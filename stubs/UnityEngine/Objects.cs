@@ -96,8 +96,7 @@ namespace UnityEngine
 		// True where the screen point (pixels from the bottom left) lies inside pixelInset.
 		public bool HitTest(Vector3 point)
 		{
-			return point.x >= pixelInset.x && point.x < pixelInset.x + pixelInset.width
-				&& point.y >= pixelInset.y && point.y < pixelInset.y + pixelInset.height;
+			return pixelInset.Contains(point);
 		}
 	}
 }

@@ -16,6 +16,11 @@ namespace UnityEngine
 			this.height = height;
 		}
 
+		public bool Contains(Vector2 point)
+		{
+			return point.x >= x && point.x < x + width && point.y >= y && point.y < y + height;
+		}
+
 		// Written as the Player's show prints it: (x, y, width, height).
 		public override string ToString()
 		{
