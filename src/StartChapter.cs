@@ -311,7 +311,6 @@ public class StartChapter : MonoBehaviour {
 				PS.width=Mathf.Clamp(PS.width,PS.widthStretched,PS.ImageSizes[PS.VinetaCount].width);
 				PS.height=Mathf.Clamp(PS.height,PS.heightStretched,PS.ImageSizes[PS.VinetaCount].height);
 
-				FirstDistance = AfterMovDistance;
 					
 					guiTexture.pixelInset=new Rect (PS.X,PS.Y,PS.width,PS.height);
 			}

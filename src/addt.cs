@@ -155,7 +155,6 @@ public class addt : MonoBehaviour
 				{
 					PS.Y = Mathf.Clamp(PS.Y, -(PS.height - (float)Screen.height), PS.YStretched);
 				}
-				FirstDistance = AfterMovDistance;
 				base.guiTexture.pixelInset = new Rect(PS.X, PS.Y, PS.width, PS.height);
 			}
 		}

@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using Xunit;
 using static Tests.PlayerRun;
@@ -90,6 +91,17 @@ namespace Tests
 				"(-16.67, -400, 1200, 1800)", "(0, -400, 1200, 1800)", "(-400, -400, 1200, 1800)", "(-400, -400, 1200, 1800)",
 				"(66.67, 0, 666.67, 1000)", "(200, 0, 400, 600)"
 			}.Select(at => "page1 MR-Sketchbook0 " + at + " 0.5"), Lines(output, "page1"));
+		}
+
+		[Fact]
+		public void Job8_ASlowPinchOfUnderAPixelAFrameStillZooms()
+		{
+			// Each step moves the fingers 0.4 px apart or together: 200 px, then 201.2 px, then 199.6 px between them.
+			string Spread(double d) => FormattableString.Invariant($"touch 0 moved {300 - d} 300 1 moved {500 + d} 300\n");
+			string output = Run(ToViewer + "touch 0 began 300 300 1 began 500 300\n" + Spread(0.2) + Spread(0.4) + Spread(0.6) + "show\n"
+				+ Spread(0.4) + Spread(0.2) + Spread(0) + Spread(-0.2) + "show\n");
+
+			Assert.Equal(new[] { "(199.47, -0.8, 401.07, 601.6)", "(200, 0, 400, 600)" }.Select(at => "page1 MR-Sketchbook0 " + at + " 0.5"), Lines(output, "page1"));
 		}
 	}
 }
