@@ -21,12 +21,11 @@ public class addt : MonoBehaviour
 	{
 		if (Input.touchCount == 2)
 		{
-			Touch touch = Input.GetTouch(1);
-			if (touch.phase == TouchPhase.Began || Input.GetTouch(0).phase == TouchPhase.Began)
+			if (Input.GetTouch(1).phase == TouchPhase.Began || Input.GetTouch(0).phase == TouchPhase.Began)
 			{
-				Vector2 position = Input.GetTouch(0).position;
-				Vector2 position2 = Input.GetTouch(1).position;
-				FirstDistance = Vector2.Distance(position, position2);
+				Vector2 firstTouchPos1 = Input.GetTouch(0).position;
+				Vector2 firstTouchPos2 = Input.GetTouch(1).position;
+				FirstDistance = Vector2.Distance(firstTouchPos1, firstTouchPos2);
 			}
 			if (Input.GetTouch(0).phase == TouchPhase.Ended)
 			{
@@ -40,52 +39,52 @@ public class addt : MonoBehaviour
 			}
 			if (Input.GetTouch(0).phase == TouchPhase.Moved || Input.GetTouch(1).phase == TouchPhase.Moved)
 			{
-				Vector2 position3 = Input.GetTouch(0).position;
-				Vector2 position4 = Input.GetTouch(1).position;
-				AfterMovDistance = Vector2.Distance(position3, position4);
-				float num = (AfterMovDistance - FirstDistance) * 2f;
-				float num2 = (FirstDistance - AfterMovDistance) * 2f;
+				Vector2 t1 = Input.GetTouch(0).position;
+				Vector2 t2 = Input.GetTouch(1).position;
+				AfterMovDistance = Vector2.Distance(t1, t2);
+				float diff = (AfterMovDistance - FirstDistance) * 2f;
+				float diff2 = (FirstDistance - AfterMovDistance) * 2f;
 				if (AfterMovDistance > FirstDistance)
 				{
 					if (PS.width > PS.height)
 					{
-						PS.height += num * PS.Aspect[PS.VinetaCount];
-						PS.width += num;
-						if (PS.width < (float)PS.ImageSizes[PS.VinetaCount].width)
+						PS.height += diff * PS.Aspect[PS.VinetaCount];
+						PS.width += diff;
+						if (PS.width < PS.ImageSizes[PS.VinetaCount].width)
 						{
-							PS.X -= num / 2f;
-							if (PS.X < -(PS.width - (float)Screen.width))
+							PS.X -= diff / 2f;
+							if (PS.X < -(PS.width - Screen.width))
 							{
-								PS.X = -(PS.width - (float)Screen.width);
+								PS.X = -(PS.width - Screen.width);
 							}
 						}
-						if (PS.height < (float)PS.ImageSizes[PS.VinetaCount].height)
+						if (PS.height < PS.ImageSizes[PS.VinetaCount].height)
 						{
-							PS.Y -= num * PS.Aspect[PS.VinetaCount] / 2f;
-							if (PS.Y < -(PS.height - (float)Screen.height))
+							PS.Y -= diff * PS.Aspect[PS.VinetaCount] / 2f;
+							if (PS.Y < -(PS.height - Screen.height))
 							{
-								PS.Y = -(PS.height - (float)Screen.height);
+								PS.Y = -(PS.height - Screen.height);
 							}
 						}
 					}
 					else if (PS.height > PS.width)
 					{
-						PS.height += num;
-						PS.width += num * PS.Aspect[PS.VinetaCount];
-						if (PS.width < (float)PS.ImageSizes[PS.VinetaCount].width)
+						PS.height += diff;
+						PS.width += diff * PS.Aspect[PS.VinetaCount];
+						if (PS.width < PS.ImageSizes[PS.VinetaCount].width)
 						{
-							PS.X -= num * PS.Aspect[PS.VinetaCount] / 2f;
-							if (PS.X < -(PS.width - (float)Screen.width))
+							PS.X -= diff * PS.Aspect[PS.VinetaCount] / 2f;
+							if (PS.X < -(PS.width - Screen.width))
 							{
-								PS.X = -(PS.width - (float)Screen.width);
+								PS.X = -(PS.width - Screen.width);
 							}
 						}
-						if (PS.height < (float)PS.ImageSizes[PS.VinetaCount].height)
+						if (PS.height < PS.ImageSizes[PS.VinetaCount].height)
 						{
-							PS.Y -= num / 2f;
-							if (PS.Y < -(PS.height - (float)Screen.height))
+							PS.Y -= diff / 2f;
+							if (PS.Y < -(PS.height - Screen.height))
 							{
-								PS.Y = -(PS.height - (float)Screen.height);
+								PS.Y = -(PS.height - Screen.height);
 							}
 						}
 					}
@@ -95,11 +94,11 @@ public class addt : MonoBehaviour
 				{
 					if (PS.width > PS.height)
 					{
-						PS.height -= num2 * PS.Aspect[PS.VinetaCount];
-						PS.width -= num2;
+						PS.height -= diff2 * PS.Aspect[PS.VinetaCount];
+						PS.width -= diff2;
 						if (PS.X < PS.XStretched)
 						{
-							PS.X += num2 / 2f;
+							PS.X += diff2 / 2f;
 							if (PS.X > PS.XStretched)
 							{
 								PS.X = PS.XStretched;
@@ -107,7 +106,7 @@ public class addt : MonoBehaviour
 						}
 						if (PS.Y < PS.YStretched)
 						{
-							PS.Y += num2 * PS.Aspect[PS.VinetaCount] / 2f;
+							PS.Y += diff2 * PS.Aspect[PS.VinetaCount] / 2f;
 							if (PS.Y > PS.YStretched)
 							{
 								PS.Y = PS.YStretched;
@@ -116,11 +115,11 @@ public class addt : MonoBehaviour
 					}
 					else if (PS.height > PS.width)
 					{
-						PS.height -= num2;
-						PS.width -= num2 * PS.Aspect[PS.VinetaCount];
+						PS.height -= diff2;
+						PS.width -= diff2 * PS.Aspect[PS.VinetaCount];
 						if (PS.X < PS.XStretched)
 						{
-							PS.X += num2 * PS.Aspect[PS.VinetaCount] / 2f;
+							PS.X += diff2 * PS.Aspect[PS.VinetaCount] / 2f;
 							if (PS.X > PS.XStretched)
 							{
 								PS.X = PS.XStretched;
@@ -128,7 +127,7 @@ public class addt : MonoBehaviour
 						}
 						if (PS.Y < PS.YStretched)
 						{
-							PS.Y += num2 / 2f;
+							PS.Y += diff2 / 2f;
 							if (PS.Y > PS.YStretched)
 							{
 								PS.Y = PS.YStretched;
@@ -137,25 +136,25 @@ public class addt : MonoBehaviour
 					}
 					FirstDistance = AfterMovDistance;
 				}
-				PS.width = Mathf.Clamp(PS.width, PS.widthStretched, (float)PS.ImageSizes[PS.VinetaCount].width);
-				PS.height = Mathf.Clamp(PS.height, PS.heightStretched, (float)PS.ImageSizes[PS.VinetaCount].height);
-				if (PS.width < (float)Screen.width)
+				PS.width = Mathf.Clamp(PS.width, PS.widthStretched, PS.ImageSizes[PS.VinetaCount].width);
+				PS.height = Mathf.Clamp(PS.height, PS.heightStretched, PS.ImageSizes[PS.VinetaCount].height);
+				if (PS.width < Screen.width)
 				{
 					PS.X = Mathf.Clamp(PS.X, 0f, PS.XStretched);
 				}
-				else if (PS.width > (float)Screen.width)
+				else if (PS.width > Screen.width)
 				{
-					PS.X = Mathf.Clamp(PS.X, -(PS.width - (float)Screen.width), PS.XStretched);
+					PS.X = Mathf.Clamp(PS.X, -(PS.width - Screen.width), PS.XStretched);
 				}
-				if (PS.height < (float)Screen.height)
+				if (PS.height < Screen.height)
 				{
 					PS.Y = Mathf.Clamp(PS.Y, 0f, PS.YStretched);
 				}
-				else if (PS.height > (float)Screen.height)
+				else if (PS.height > Screen.height)
 				{
-					PS.Y = Mathf.Clamp(PS.Y, -(PS.height - (float)Screen.height), PS.YStretched);
+					PS.Y = Mathf.Clamp(PS.Y, -(PS.height - Screen.height), PS.YStretched);
 				}
-				base.guiTexture.pixelInset = new Rect(PS.X, PS.Y, PS.width, PS.height);
+				guiTexture.pixelInset = new Rect(PS.X, PS.Y, PS.width, PS.height);
 			}
 		}
 		else
@@ -187,35 +186,35 @@ public class addt : MonoBehaviour
 					if (Input.GetTouch(i).phase == TouchPhase.Moved)
 					{
 						AfterMovPos = Input.GetTouch(i).position;
-						if (AfterMovPos.x > FirstPos.x && PS.X < PS.XStretched && base.guiTexture.pixelInset.width > (float)Screen.width)
+						if (AfterMovPos.x > FirstPos.x && PS.X < PS.XStretched && guiTexture.pixelInset.width > Screen.width)
 						{
 							PS.X += AfterMovPos.x - FirstPos.x;
 							FirstPos.x = AfterMovPos.x;
 						}
-						if (AfterMovPos.x < FirstPos.x && base.guiTexture.pixelInset.width > (float)Screen.width)
+						if (AfterMovPos.x < FirstPos.x && guiTexture.pixelInset.width > Screen.width)
 						{
 							PS.X -= FirstPos.x - AfterMovPos.x;
 							FirstPos.x = AfterMovPos.x;
 						}
-						if (AfterMovPos.y > FirstPos.y && base.guiTexture.pixelInset.height > (float)Screen.height)
+						if (AfterMovPos.y > FirstPos.y && guiTexture.pixelInset.height > Screen.height)
 						{
 							PS.Y += AfterMovPos.y - FirstPos.y;
 							FirstPos.y = AfterMovPos.y;
 						}
-						if (AfterMovPos.y < FirstPos.y && base.guiTexture.pixelInset.height > (float)Screen.height)
+						if (AfterMovPos.y < FirstPos.y && guiTexture.pixelInset.height > Screen.height)
 						{
 							PS.Y -= FirstPos.y - AfterMovPos.y;
 							FirstPos.y = AfterMovPos.y;
 						}
-						if (base.guiTexture.pixelInset.width > (float)Screen.width)
+						if (guiTexture.pixelInset.width > Screen.width)
 						{
-							PS.X = Mathf.Clamp(PS.X, -(PS.width - (float)Screen.width), 0f);
+							PS.X = Mathf.Clamp(PS.X, -(PS.width - Screen.width), 0f);
 						}
-						if (base.guiTexture.pixelInset.height > (float)Screen.height)
+						if (guiTexture.pixelInset.height > Screen.height)
 						{
-							PS.Y = Mathf.Clamp(PS.Y, -(PS.height - (float)Screen.height), 0f);
+							PS.Y = Mathf.Clamp(PS.Y, -(PS.height - Screen.height), 0f);
 						}
-						base.guiTexture.pixelInset = new Rect(PS.X, PS.Y, PS.width, PS.height);
+						guiTexture.pixelInset = new Rect(PS.X, PS.Y, PS.width, PS.height);
 					}
 				}
 			}
@@ -252,9 +251,9 @@ public class addt : MonoBehaviour
 				PS.Y -= FirstPos.y - AfterMovPos.y;
 				FirstPos.y = AfterMovPos.y;
 			}
-			PS.X = Mathf.Clamp(PS.X, -(((float)PS.ImageSizes[PS.VinetaCount].width - (float)Screen.width) / 2f), PS.XStretched);
-			PS.Y = Mathf.Clamp(PS.Y, -(((float)PS.ImageSizes[PS.VinetaCount].height - (float)Screen.height) / 2f), PS.YStretched);
-			base.guiTexture.pixelInset = new Rect(PS.X, PS.Y, PS.width, PS.height);
+			PS.X = Mathf.Clamp(PS.X, -((PS.ImageSizes[PS.VinetaCount].width - Screen.width) / 2f), PS.XStretched);
+			PS.Y = Mathf.Clamp(PS.Y, -((PS.ImageSizes[PS.VinetaCount].height - Screen.height) / 2f), PS.YStretched);
+			guiTexture.pixelInset = new Rect(PS.X, PS.Y, PS.width, PS.height);
 		}
 		if (Input.GetMouseButtonDown(0))
 		{
