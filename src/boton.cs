@@ -20,12 +20,12 @@ public class boton : MonoBehaviour
 	{
 		if (Input.touchCount > 0)
 		{
-			if (base.guiTexture.HitTest(Input.GetTouch(0).position) && Input.GetTouch(0).phase == TouchPhase.Ended)
+			if (guiTexture.HitTest(Input.GetTouch(0).position) && Input.GetTouch(0).phase == TouchPhase.Ended)
 			{
 				StartEndSplash = true;
 			}
 		}
-		else if (Input.GetMouseButtonUp(0) && base.guiTexture.HitTest(Input.mousePosition) && base.guiTexture.color.a >= 1f)
+		else if (Input.GetMouseButtonUp(0) && guiTexture.HitTest(Input.mousePosition) && guiTexture.color.a >= 1f)
 		{
 			StartEndSplash = true;
 		}

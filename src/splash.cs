@@ -18,7 +18,7 @@ public class splash : MonoBehaviour
 
 	private float lasttime;
 
-	private float a;
+	private float abutton;
 
 	private bool StartAppearSplash;
 
@@ -55,7 +55,7 @@ public class splash : MonoBehaviour
 		{
 			d = 1f;
 		}
-		GameObject.FindGameObjectWithTag("Respawn").guiTexture.pixelInset = new Rect(((float)Screen.width - 68f * d) / 2f, ((float)Screen.height - 120f * d) / 2f, 68f * d, 120f * d);
+		GameObject.FindGameObjectWithTag("Respawn").guiTexture.pixelInset = new Rect((Screen.width - 68f * d) / 2f, (Screen.height - 120f * d) / 2f, 68f * d, 120f * d);
 		lasttime = Time.timeSinceLevelLoad;
 		GameObject.Find("boton").guiTexture.color = new Color(0.5f, 0.5f, 0.5f, 0f);
 		StartAppearSplash = true;
@@ -66,22 +66,22 @@ public class splash : MonoBehaviour
 		size.width = GameObject.Find("splash").guiTexture.texture.width;
 		size.height = GameObject.Find("splash").guiTexture.texture.height;
 		aspect = size.width / size.height;
-		float num = Screen.height;
-		float num2 = num * aspect;
-		float num4 = 0f;
-		if (num2 > (float)Screen.width)
+		float height = Screen.height;
+		float width = height * aspect;
+		float y = 0f;
+		if (width > Screen.width)
 		{
 			do
 			{
-				num2 -= 1f * aspect;
-				num -= 1f;
-				num4 = ((float)Screen.height - num) / 2f;
+				width -= 1f * aspect;
+				height -= 1f;
+				y = (Screen.height - height) / 2f;
 			}
-			while (num2 > (float)Screen.width);
+			while (width > Screen.width);
 		}
-		float num5 = ((float)Screen.width - num2) / 2f;
-		base.guiTexture.pixelInset = new Rect(num5, num4, num2, num);
-		base.guiTexture.color = new Color(0.5f, 0.5f, 0.5f, 0f);
+		float x = (Screen.width - width) / 2f;
+		guiTexture.pixelInset = new Rect(x, y, width, height);
+		guiTexture.color = new Color(0.5f, 0.5f, 0.5f, 0f);
 	}
 
 	private void FixedUpdate()
@@ -107,7 +107,7 @@ public class splash : MonoBehaviour
 			HideReadySplash = false;
 			StartAppearBeach = true;
 			Resources.UnloadAsset(GameObject.Find("splash").guiTexture.texture);
-			base.guiTexture.texture = (Texture)Resources.Load("texturas/mr/sketches/beach");
+			guiTexture.texture = (Texture)Resources.Load("texturas/mr/sketches/beach");
 			SetImagePos();
 		}
 		if (AppearedReadyBeach && time >= lasttime + 0.05f)
@@ -127,7 +127,7 @@ public class splash : MonoBehaviour
 		if (StartAppearSplash)
 		{
 			asplash += 0.01f;
-			base.guiTexture.color = new Color(0.5f, 0.5f, 0.5f, asplash);
+			guiTexture.color = new Color(0.5f, 0.5f, 0.5f, asplash);
 			if (asplash >= 1f)
 			{
 				AppearedReadySplash = true;
@@ -141,7 +141,7 @@ public class splash : MonoBehaviour
 		if (StartBanishSplash)
 		{
 			asplash -= 0.01f;
-			base.guiTexture.color = new Color(0.5f, 0.5f, 0.5f, asplash);
+			guiTexture.color = new Color(0.5f, 0.5f, 0.5f, asplash);
 			if (asplash <= 0f)
 			{
 				HideReadySplash = true;
@@ -155,7 +155,7 @@ public class splash : MonoBehaviour
 		if (StartAppearBeach)
 		{
 			asplash += 0.01f;
-			base.guiTexture.color = new Color(0.5f, 0.5f, 0.5f, asplash);
+			guiTexture.color = new Color(0.5f, 0.5f, 0.5f, asplash);
 			if (asplash >= 1f)
 			{
 				AppearedReadyBeach = true;
@@ -168,9 +168,9 @@ public class splash : MonoBehaviour
 	{
 		if (StartAppearButton)
 		{
-			a += 0.04f;
-			GameObject.FindGameObjectWithTag("Respawn").guiTexture.color = new Color(0.5f, 0.5f, 0.5f, a);
-			if (a >= 1f)
+			abutton += 0.04f;
+			GameObject.FindGameObjectWithTag("Respawn").guiTexture.color = new Color(0.5f, 0.5f, 0.5f, abutton);
+			if (abutton >= 1f)
 			{
 				AppearedReadyButton = true;
 				StartAppearButton = false;
@@ -182,11 +182,11 @@ public class splash : MonoBehaviour
 	{
 		if (StartBanishAll)
 		{
-			a -= 0.03f;
+			abutton -= 0.03f;
 			asplash -= 0.03f;
-			GameObject.FindGameObjectWithTag("Respawn").guiTexture.color = new Color(0.5f, 0.5f, 0.5f, a);
-			base.guiTexture.color = new Color(0.5f, 0.5f, 0.5f, a);
-			if (a <= 0f)
+			GameObject.FindGameObjectWithTag("Respawn").guiTexture.color = new Color(0.5f, 0.5f, 0.5f, abutton);
+			guiTexture.color = new Color(0.5f, 0.5f, 0.5f, abutton);
+			if (abutton <= 0f)
 			{
 				Application.LoadLevel("viewer");
 			}
