@@ -148,11 +148,11 @@ public class PS : MonoBehaviour
 		{			
 			if (ImageSizes[x].width > ImageSizes[x].height)
 			{
-				Aspect[x] = 1.0f * ImageSizes[x].height / ImageSizes[x].width;
+				Aspect[x] = ImageSizes[x].height / ImageSizes[x].width;
 			}
 			else
 			{
-				Aspect[x] = 1.0f * ImageSizes[x].width / ImageSizes[x].height ;
+				Aspect[x] = ImageSizes[x].width / ImageSizes[x].height ;
 			}
 		}		
 	}
@@ -166,11 +166,11 @@ public class PS : MonoBehaviour
 		
 			if (ImageSizes[VinetaCount].width > ImageSizes[VinetaCount].height)
 			{
-				Aspect[VinetaCount] = 1.0f * ImageSizes[VinetaCount].height / ImageSizes[VinetaCount].width;
+				Aspect[VinetaCount] = ImageSizes[VinetaCount].height / ImageSizes[VinetaCount].width;
 			}
 			else
 			{
-				Aspect[VinetaCount] = 1.0f * ImageSizes[VinetaCount].width / ImageSizes[VinetaCount].height ;
+				Aspect[VinetaCount] = ImageSizes[VinetaCount].width / ImageSizes[VinetaCount].height ;
 			}
 				
 	}
@@ -231,7 +231,7 @@ public class PS : MonoBehaviour
 				{
 					do
 					{
-						heightStretched -= (1.0f * Aspect[VinetaCount]) ; 
+						heightStretched -= Aspect[VinetaCount] ; 
 						widthStretched --;
 						
 						XStretched = (Screen.width - widthStretched) / 2;	
@@ -266,7 +266,7 @@ public class PS : MonoBehaviour
 				{
 					do
 					{
-						widthStretched -= (1.0f * Aspect[VinetaCount]) ; 
+						widthStretched -= Aspect[VinetaCount] ; 
 						heightStretched --;
 						
 						YStretched = (Screen.height - heightStretched) / 2;	
@@ -320,12 +320,12 @@ public class PS : MonoBehaviour
 	{
 		// Finds the bar and its five buttons by name; each object must exist and carry a
 		// commondata component for the calls below.
-		first = GameObject.Find("first") as GameObject;		
-		last= GameObject.Find("last") as GameObject;
-		next = GameObject.Find("next")as GameObject; 
-		prev = GameObject.Find("prev") as GameObject; 
-		transbar = GameObject.Find("transbar") as GameObject;
-		info = GameObject.Find("info") as GameObject;
+		first = GameObject.Find("first");		
+		last= GameObject.Find("last");
+		next = GameObject.Find("next"); 
+		prev = GameObject.Find("prev"); 
+		transbar = GameObject.Find("transbar");
+		info = GameObject.Find("info");
 		
 		
 		
@@ -383,16 +383,16 @@ public class PS : MonoBehaviour
 		// The bar starts at y = -height, the same hidden position the hide animation returns it
 		// to. Each button sits OffsetY × d above the bar's y, and Basey keeps that starting value.
 		prev.GetComponent<commondata>().r.y  = transbar.GetComponent<commondata>().r.y +  OffsetY * d; 
-		next.GetComponent<commondata>().r.y   = transbar.GetComponent<commondata>().r.y +  OffsetY * d; ;
-		first.GetComponent<commondata>().r.y  = transbar.GetComponent<commondata>().r.y +  OffsetY * d; ;
-		last.GetComponent<commondata>().r.y   =  transbar.GetComponent<commondata>().r.y +  OffsetY * d; ;
-		info.GetComponent<commondata>().r.y = transbar.GetComponent<commondata>().r.y +  OffsetY * d; ;
+		next.GetComponent<commondata>().r.y   = transbar.GetComponent<commondata>().r.y +  OffsetY * d;
+		first.GetComponent<commondata>().r.y  = transbar.GetComponent<commondata>().r.y +  OffsetY * d;
+		last.GetComponent<commondata>().r.y   =  transbar.GetComponent<commondata>().r.y +  OffsetY * d;
+		info.GetComponent<commondata>().r.y = transbar.GetComponent<commondata>().r.y +  OffsetY * d;
 		
 		prev.GetComponent<commondata>().Basey  = transbar.GetComponent<commondata>().r.y +  OffsetY * d; 
-		next.GetComponent<commondata>().Basey   = transbar.GetComponent<commondata>().r.y +  OffsetY * d; ;
-		first.GetComponent<commondata>().Basey  = transbar.GetComponent<commondata>().r.y +  OffsetY * d; ;
-		last.GetComponent<commondata>().Basey   =  transbar.GetComponent<commondata>().r.y +  OffsetY * d; ;
-		info.GetComponent<commondata>().Basey = transbar.GetComponent<commondata>().r.y +  OffsetY * d; ;
+		next.GetComponent<commondata>().Basey   = transbar.GetComponent<commondata>().r.y +  OffsetY * d;
+		first.GetComponent<commondata>().Basey  = transbar.GetComponent<commondata>().r.y +  OffsetY * d;
+		last.GetComponent<commondata>().Basey   =  transbar.GetComponent<commondata>().r.y +  OffsetY * d;
+		info.GetComponent<commondata>().Basey = transbar.GetComponent<commondata>().r.y +  OffsetY * d;
 
 		transbar.GetComponent<commondata>().guiTexture.color = new Color(1, 1, 1, .25f); 
 		
@@ -406,7 +406,7 @@ public class PS : MonoBehaviour
 	/// </summary>
 	public static void SetTransbarPosAndButtons()
 	{
-		Blackr = new Rect (0.0f,0.0f,(float)Screen.width, (float)Screen.height);
+		Blackr = new Rect (0.0f,0.0f,Screen.width, Screen.height);
 		
 		transbar.GetComponent<commondata>().r.x = (Screen.width - transbar.GetComponent<commondata>().r.width) / 2;
 		// Order matters here: each x is computed from the x of the button before it.
@@ -448,7 +448,7 @@ public class PS : MonoBehaviour
         
               
         // Buttons act only when no page effect is set.
-        if ((int)EfectoPag == (int)ChangeOfPageEffect.None)
+        if (EfectoPag == ChangeOfPageEffect.None)
         {
 			
 			if (PS.AllowClick && next.GetComponent<commondata>().CheckClickUp() && next.GetComponent<commondata>().Oprimido)

@@ -40,11 +40,7 @@ public class commondata : MonoBehaviour
 
 	public bool CheckTouch(Vector3 pos)
 	{
-		bool HasTouch = false;
-		
-		HasTouch  = guiTexture.HitTest(pos);
-		
-		return HasTouch;
+		return guiTexture.HitTest(pos);
 	}
 
     public  bool CheckClickUp()
