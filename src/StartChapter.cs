@@ -719,36 +719,33 @@ public class StartChapter : MonoBehaviour {
 	}
 	void SetRectsPos()
 	{
-		float columns,rows;
-		float tmpcolumns=Mathf.Floor((1f*Screen.width)/(MiniSize+offsetX));
-		float tmprows=(1f*(PS.NOP-1))/tmpcolumns;
-		columns=tmpcolumns;
-		rows=tmprows;
+		float columns=Mathf.Floor(Screen.width/(MiniSize+offsetX));
+		float rows=(PS.NOP-1)/columns;
 		
 		float varx=0;
-		varx=((1f*Screen.width)-((MiniSize+offsetX)*columns)+offsetX)/2;
+		varx=(Screen.width-((MiniSize+offsetX)*columns)+offsetX)/2;
 		
 		float vary;
-		int tmp=2;
+		int nextMini=2;
 		vary=offsetY;
 		for(int i=0;i<rows;i++)
 		{
 			vary=(MiniSize+offsetY)*i;
-			bool cond=false;
+			bool allPlaced=false;
 			
 			for(int j=0;j<columns;j++)
 			{
-				if(tmp>=PS.NOP)
+				if(nextMini>=PS.NOP)
 				{
-					cond=true;
+					allPlaced=true;
 					break;
 				}
 				
-				Rmini[tmp]=new Rect((varx+(MiniSize+offsetX)*j),vary+offsetY,MiniSize,MiniSize);
-				tmp++;
+				Rmini[nextMini]=new Rect((varx+(MiniSize+offsetX)*j),vary+offsetY,MiniSize,MiniSize);
+				nextMini++;
 			}
 			vary+=MiniSize+offsetY;
-			if(cond)
+			if(allPlaced)
 				break;
 		}
 	}
@@ -762,14 +759,14 @@ public class StartChapter : MonoBehaviour {
 				{
 					for(int i=1;i<PS.NOP;i++)
 					{
-						float tmpheight=Screen.height-Input.mousePosition.y;
+						float mouseGuiY=Screen.height-Input.mousePosition.y;
 						if(Input.mousePosition.x>=Rmini[i].x)
 						{
 							if(Input.mousePosition.x<=Rmini[i].x+Rmini[i].width)
 							{
-								if(tmpheight>=Rmini[i].y)
+								if(mouseGuiY>=Rmini[i].y)
 								{
-									if(tmpheight<=Rmini[i].y+Rmini[i].height)
+									if(mouseGuiY<=Rmini[i].y+Rmini[i].height)
 									{
 										StartHideMini=true;
 										PS.GoToSpecifiedPage(i);

@@ -272,12 +272,12 @@ public class guitext : MonoBehaviour
             //this is for the down movement
             if (Input.GetMouseButton(0))
             {
-                Vector3 near = Input.mousePosition;
+                Vector3 pointer = Input.mousePosition;
                 // Mouse y grows upward while GUI y grows downward, so an upward drag subtracts the
                 // delta from every Y. This only happens while the last entry's top is lower than
                 // Screen.height - 45. Example: firstpos.y = 100, pointer at 130, d = 1: 130 > 103,
                 // so every Ys drops by 30.
-                if (near.y > firstpos.y + 3 * PS.d)
+                if (pointer.y > firstpos.y + 3 * PS.d)
                 {
                     AllowReturn = false;
                     if (Ys[8] > Screen.height - 45)
@@ -296,10 +296,10 @@ public class guitext : MonoBehaviour
             //this is fot he up movement
             if (Input.GetMouseButton(0))
             {
-                Vector3 near = Input.mousePosition;
+                Vector3 pointer = Input.mousePosition;
                 // A downward drag adds the travel to every Y, but only while Ys[8] is still above
                 // its laid-out value MaxYlink3.
-                if (near.y < firstpos.y - 3 * PS.d)
+                if (pointer.y < firstpos.y - 3 * PS.d)
                 {
                     AllowReturn = false;
                     if (Ys[8] < MaxYlink3)
