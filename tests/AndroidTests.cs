@@ -5,7 +5,7 @@ using static Tests.PlayerRun;
 
 namespace Tests
 {
-	// Jobs 3, 4, 6, 7, 8, 9 and 12 of ../shared/JOBS.md with platform android, driven by touches.
+	// The splash and the viewer with platform android, driven by touches.
 	public class AndroidTests
 	{
 		// At 320 dpi (d = 2) on 800×600: the bar at (150, 10, 500, 120) once shown, its 100 px buttons from x = 150.
@@ -28,7 +28,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void Job12_DensityScalesTheSplashButtonAndCapsTheBarButtons()
+		public void DensityScalesTheSplashButtonAndCapsTheBarButtons()
 		{
 			string output = Run("platform android\ndpi 320\nwait 7\nshow\n" + Tap(100, 100) + "show\n" + Tap(400, 300) + "show\n");
 
@@ -38,7 +38,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void Job3_SingleTapSlidesTheBarInAndOutAMovedFingerIsNoTapAndADoubleTapOpensTheGrid()
+		public void SingleTapSlidesTheBarInAndOutAMovedFingerIsNoTapAndADoubleTapOpensTheGrid()
 		{
 			string output = Run(ToViewer + Tap(100, 300) + "show\n" + Tap(100, 300) + "show\n" + Swipe(100, 115) + Tap(100, 300)
 				+ "touch 0 began 100 300\ntouch 0 ended 100 300\ntouch 0 began 100 300\ntouch 0 ended 100 300\nwait 1\nshow\n");
@@ -48,7 +48,7 @@ namespace Tests
 		}
 	
 		[Fact]
-		public void Job4_TouchedBarButtonsTurnPagesTrackingOneFingerAndTheBarsEmptyPartSwallowsATouch()
+		public void TouchedBarButtonsTurnPagesTrackingOneFingerAndTheBarsEmptyPartSwallowsATouch()
 		{
 			string output = Run(ToViewer + Tap(100, 300) + Tap(500, 70) + "show\n" + Tap(400, 70) + Tap(400, 70) + "show\n" + Tap(600, 70) + Tap(500, 70) + "show\n"
 				+ Tap(300, 70) + "show\ntouch 0 began 500 70\ntouch 0 ended 400 70\nwait 1\nshow\n"
@@ -59,7 +59,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void Job6_InfoPanelOpensScrollsAndClosesByTouch()
+		public void InfoPanelOpensScrollsAndClosesByTouch()
 		{
 			string output = Run("platform android\nscreen 320 480\nwait 7\n" + Tap(160, 240) + Tap(100, 300) + Tap(50, 30) + "show\n"
 				+ "touch 0 began 100 100\ntouch 0 moved 100 200\ntouch 0 ended 100 200\nshow\n"
@@ -70,7 +70,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void Job7_QuickSwipeTurnsThePageAndASlowDragDoesNot()
+		public void QuickSwipeTurnsThePageAndASlowDragDoesNot()
 		{
 			string output = Run(ToViewer + Swipe(500, 470) + Swipe(300, 320) + Swipe(300, 320) + Swipe(500, 490, 480, 470, 460));
 
@@ -78,7 +78,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void Job8_PinchZoomsBetweenFittedAndNativeSizeAndOneFingerPansTheEnlargedPage()
+		public void PinchZoomsBetweenFittedAndNativeSizeAndOneFingerPansTheEnlargedPage()
 		{
 			string output = Run(ToViewer + "touch 0 began 300 300 1 began 500 300\ntouch 0 moved 250 300 1 moved 550 300\nshow\n"
 				+ "touch 0 moved 100 300 1 moved 700 300\nshow\ntouch 0 moved 0 300 1 moved 800 300\nshow\ntouch 0 ended 0 300 1 ended 800 300\nwait 0.5\n"
@@ -94,7 +94,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void Job8_ASlowPinchOfUnderAPixelAFrameStillZooms()
+		public void ASlowPinchOfUnderAPixelAFrameStillZooms()
 		{
 			// Each step moves the fingers 0.4 px apart or together: 200 px, then 201.2 px, then 199.6 px between them.
 			string Spread(double d) => FormattableString.Invariant($"touch 0 moved {300 - d} 300 1 moved {500 + d} 300\n");

@@ -4,7 +4,7 @@ using static Tests.PlayerRun;
 
 namespace Tests
 {
-	// Jobs 1 to 6, 9, 10 and 11 of ../shared/JOBS.md on the Player's default (desktop) platform.
+	// The splash and the viewer on the Player's default (desktop) platform.
 	public class DesktopTests
 	{
 		// On the bar shown at y = 5: info, first, prev, next and last, 53 px each from x = 267.5.
@@ -13,7 +13,7 @@ namespace Tests
 		const string Next = "click 450 30\nwait 1\n", Last = "click 500 30\nwait 1\n";
 
 		[Fact]
-		public void Job1_SplashFadesToTheBeachAndItsButtonLoadsTheViewerOnceFullyShown()
+		public void SplashFadesToTheBeachAndItsButtonLoadsTheViewerOnceFullyShown()
 		{
 			string output = Run("screen 1000 600\nwait 1\nshow\nwait 4\nshow\nwait 1.3\nshow\nclick 500 300\nwait 0.5\nshow\n"
 				+ "click 300 300\nwait 1\nshow\nclick 500 300\nwait 1\n");
@@ -39,7 +39,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void Job2_ViewerOpensOnPageZeroFittedOrAtNativeSizeWithTheBarHidden()
+		public void ViewerOpensOnPageZeroFittedOrAtNativeSizeWithTheBarHidden()
 		{
 			string fitted = Run(ToViewer + "show\n");
 			string native = Run("screen 1600 2000\nwait 7\nclick 800 1000\nwait 1\nshow\n");
@@ -49,7 +49,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void Job3_SingleClickSlidesTheBarInThenOut()
+		public void SingleClickSlidesTheBarInThenOut()
 		{
 			string output = Run(ToViewer + "click 100 300\nwait 0.1\nshow\nwait 0.5\nshow\nclick 100 300\nwait 1\nshow\n");
 
@@ -61,7 +61,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void Job4_BarButtonsTurnPagesWithinBoundsAndOnlyOnAReleaseOnTheSameButton()
+		public void BarButtonsTurnPagesWithinBoundsAndOnlyOnAReleaseOnTheSameButton()
 		{
 			string output = Run(ToViewer + ShowBar + Prev + "show\n" + ShowBar + Next + "show\n" + ShowBar + "down 450 30\nup 400 30\nwait 1\nshow\n"
 				+ ShowBar + Last + "show\n" + ShowBar + Next + "show\n" + ShowBar + Prev + "show\n" + ShowBar + First + "show\n");
@@ -71,7 +71,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void Job5_LastPageOpensTheLinkOnce0Point9SecondsLater()
+		public void LastPageOpensTheLinkOnce0Point9SecondsLater()
 		{
 			string output = Run(ToViewer + ShowBar + "click 500 30\nwait 0.8\nshow\nwait 0.2\nshow\n" + ShowBar + First + ShowBar + Last + "wait 2\n");
 
@@ -85,7 +85,7 @@ namespace Tests
 	
 
 		[Fact]
-		public void Job6_InfoPanelFadesInBlocksTheBarClosesOnAClickAndOpensItsLink()
+		public void InfoPanelFadesInBlocksTheBarClosesOnAClickAndOpensItsLink()
 		{
 			string output = Run(ToViewer + ShowBar + Info + "show\nclick 450 30\nwait 0.2\nshow\nwait 1\nshow\n" + Info + "click 400 188\nwait 1\n");
 
@@ -104,7 +104,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void Job6_InfoPanelScrollsByDragOnlyWhileItOverflows()
+		public void InfoPanelScrollsByDragOnlyWhileItOverflows()
 		{
 			string output = Run("screen 320 480\nwait 7\nclick 160 240\nwait 1\nclick 100 300\nwait 1\nclick 50 30\nwait 1\nshow\n"
 				+ "down 100 100\nmove 100 150\nshow\nmove 100 400\nshow\nmove 100 470\nshow\nup 100 470\n"
@@ -116,7 +116,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void Job9_DoubleClickOpensTheThumbnailGridAndAThumbnailTurnsToItsPage()
+		public void DoubleClickOpensTheThumbnailGridAndAThumbnailTurnsToItsPage()
 		{
 			string output = Run(ToViewer + "click 100 300\nclick 100 300\nwait 0.2\nshow\nwait 1\nshow\nclick 115 530\nwait 0.5\nshow\n"
 				+ "click 60 530\nwait 0.2\nshow\nwait 1\nshow\n");
@@ -132,7 +132,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void Job9_ThumbnailGridScrollsWhileItOverflowsAndADragPicksNoPage()
+		public void ThumbnailGridScrollsWhileItOverflowsAndADragPicksNoPage()
 		{
 			string output = Run("screen 320 480\nwait 7\nclick 160 240\nwait 1\nclick 100 300\nclick 100 300\nwait 1\n"
 				+ "down 100 100\nmove 100 400\nup 100 400\nwait 0.1\nshow\ndown 100 400\nmove 100 100\nup 100 100\nwait 0.1\nshow\n");
@@ -143,7 +143,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void Job10_ScreenRotationRefitsThePageRecentresTheBarAndRelaysTheInfoAndTheGrid()
+		public void ScreenRotationRefitsThePageRecentresTheBarAndRelaysTheInfoAndTheGrid()
 		{
 			string output = Run(ToViewer + ShowBar + Info + "screen 600 800\nwait 0.1\nshow\nclick 300 400\nwait 1\nclick 300 400\nclick 300 400\nwait 1\nshow\n");
 
@@ -154,7 +154,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void Job11_EscapeEndsTheProgramAtOnce()
+		public void EscapeEndsTheProgramAtOnce()
 		{
 			int exitCode;
 			string output = Run(ToViewer + "key Escape\nshow\n", out exitCode);
